@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace DAExpressLib
+{
+	/// <summary>
+	/// Managed-only handler for onmarker, receiving the marker name.
+	/// </summary>
+	[ComVisible(false)]
+	public delegate void IPathCtlEvents_onmarkerEventHandler([MarshalAs(UnmanagedType.BStr)] string name);
+}
