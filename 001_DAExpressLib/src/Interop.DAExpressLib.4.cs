@@ -18,6 +18,14 @@ namespace DAExpressLib
     public class MMSeqClass : DAExpressLib.IMMSeq, DAExpressLib.MMSeq, DAExpressLib.IMMSeqEvents_Event
     {
 
+        #region Events
+        
+        public virtual extern event DAExpressLib.IMMSeqEvents_onplayEventHandler onplay;
+        public virtual extern event DAExpressLib.IMMSeqEvents_onstopEventHandler onstop;
+        public virtual extern event DAExpressLib.IMMSeqEvents_onpauseEventHandler onpause;
+        public virtual extern event DAExpressLib.IMMSeqEvents_onseekEventHandler onseek;
+        #endregion
+
         #region Methods
         
         /// <summary>
@@ -89,6 +97,16 @@ namespace DAExpressLib
     [ComSourceInterfaces(typeof(DAExpressLib.IPathCtlEvents))]
     public class PathControlClass : DAExpressLib.IPathCtl, DAExpressLib.PathControl, DAExpressLib.IPathCtlEvents_Event
     {
+
+        #region Events
+        
+        public virtual extern event DAExpressLib.IPathCtlEvents_onstopEventHandler onstop;
+        public virtual extern event DAExpressLib.IPathCtlEvents_onplayEventHandler onplay;
+        public virtual extern event DAExpressLib.IPathCtlEvents_onpauseEventHandler onpause;
+        public virtual extern event DAExpressLib.IPathCtlEvents_onseekEventHandler onseek;
+        public virtual extern event DAExpressLib.IPathCtlEvents_onplaymarkerEventHandler onplaymarker;
+        public virtual extern event DAExpressLib.IPathCtlEvents_onmarkerEventHandler onmarker;
+        #endregion
 
         #region Methods
         
@@ -241,6 +259,15 @@ namespace DAExpressLib
     public class SequencerControlClass : DAExpressLib.IMMSeqMgr, DAExpressLib.SequencerControl, DAExpressLib.IMMSeqMgrEvents_Event, System.Collections.IEnumerable
     {
 
+        #region Events
+        
+        public virtual extern event DAExpressLib.IMMSeqMgrEvents_oninitEventHandler oninit;
+        public virtual extern event DAExpressLib.IMMSeqMgrEvents_onplayEventHandler onplay;
+        public virtual extern event DAExpressLib.IMMSeqMgrEvents_onstopEventHandler onstop;
+        public virtual extern event DAExpressLib.IMMSeqMgrEvents_onpauseEventHandler onpause;
+        public virtual extern event DAExpressLib.IMMSeqMgrEvents_onseekEventHandler onseek;
+        #endregion
+
         #region Methods
         
         /// <summary>
@@ -283,6 +310,25 @@ namespace DAExpressLib
     [ComSourceInterfaces(typeof(DAExpressLib.ISpriteCtlEvents))]
     public class SpriteControlClass : DAExpressLib.ISpriteCtl, DAExpressLib.SpriteControl, DAExpressLib.ISpriteCtlEvents_Event
     {
+
+        #region Events
+        
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onplaymarkerEventHandler onplaymarker;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onmarkerEventHandler onmarker;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onmousemoveEventHandler onmousemove;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onmouseoverEventHandler onmouseover;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onmouseoutEventHandler onmouseout;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onmousedownEventHandler onmousedown;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onmouseupEventHandler onmouseup;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_ondblclickEventHandler ondblclick;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onclickEventHandler onclick;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onmedialoadedEventHandler onmedialoaded;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onseekEventHandler onseek;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onframeseekEventHandler onframeseek;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onstopEventHandler onstop;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onpauseEventHandler onpause;
+        public virtual extern event DAExpressLib.ISpriteCtlEvents_onplayEventHandler onplay;
+        #endregion
 
         #region Methods
         
@@ -406,6 +452,17 @@ namespace DAExpressLib
     [ComSourceInterfaces(typeof(DAExpressLib.ISGrfxCtlEvents))]
     public class StructuredGraphicsControlClass : DAExpressLib.ISGrfxCtl, DAExpressLib.StructuredGraphicsControl, DAExpressLib.ISGrfxCtlEvents_Event
     {
+
+        #region Events
+        
+        public virtual extern event DAExpressLib.ISGrfxCtlEvents_onmousemoveEventHandler onmousemove;
+        public virtual extern event DAExpressLib.ISGrfxCtlEvents_onmouseoverEventHandler onmouseover;
+        public virtual extern event DAExpressLib.ISGrfxCtlEvents_onmouseoutEventHandler onmouseout;
+        public virtual extern event DAExpressLib.ISGrfxCtlEvents_onmousedownEventHandler onmousedown;
+        public virtual extern event DAExpressLib.ISGrfxCtlEvents_onmouseupEventHandler onmouseup;
+        public virtual extern event DAExpressLib.ISGrfxCtlEvents_ondblclickEventHandler ondblclick;
+        public virtual extern event DAExpressLib.ISGrfxCtlEvents_onclickEventHandler onclick;
+        #endregion
 
         #region Methods
         
