@@ -19,8 +19,8 @@ namespace watch_player
             for (i = 0; i < nn; i++)
             {
                 data[i * 2 + 0] = 0;
-                // Each sample is stored in the imaginary slot, one place before the 1-based real
-                // slot, so the transform is effectively run on i*x.
+                // Each sample is stored in the real slot of its 1-based pair; the imaginary slots
+                // and slot 0 stay 0.
                 data[i * 2 + 1] = dIn[i];
             }
             // nn must be a power of two, because the bit-reversal and butterfly steps halve and
@@ -79,12 +79,12 @@ namespace watch_player
                 mmax = istep;
             }
             
-            // Only the lower half of the bins is returned; magnitudes are read from the 0-based
-            // pairs and scaled down by 100.
+            // Only the lower half of the bins is returned; magnitudes are read from the 1-based
+            // pairs that the transform wrote and scaled down by 100.
             double[] dOut = new double[nn/2];
             for (i = 0; i < nn/2; i++)
             {
-                 dOut[i] = Math.Sqrt(data[i * 2] * data[i * 2] + data[i * 2 + 1] * data[i * 2 + 1])/100;
+                 dOut[i] = Math.Sqrt(data[i * 2 + 1] * data[i * 2 + 1] + data[i * 2 + 2] * data[i * 2 + 2])/100;
             }
             data = null;
             return dOut;

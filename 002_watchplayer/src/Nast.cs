@@ -33,6 +33,8 @@ namespace watch_player {
                         data.f_pit = false;
                         data.COM_port = "COM1";
                         data.mnojj = 1;
+                        // The read stream is closed first, or WriteNastr cannot recreate the file.
+                        s.Dispose();
                         WriteNastr(data);
                     }
                 }
