@@ -51,7 +51,6 @@ namespace watch_player {
         [DllImport("winmm.dll")]
         static extern int waveInStart(IntPtr hwi);
 
-        Form form;
         IntPtr device = IntPtr.Zero;
         //!Заголовки и данные буферов в неуправляемой памяти: устройство пишет в них само
         IntPtr[] headers = new IntPtr[BufferCount];
@@ -60,15 +59,12 @@ namespace watch_player {
         static readonly int FlagsOffset = (int)Marshal.OffsetOf(typeof(WAVEHDR), "dwFlags");
         static readonly int RecordedOffset = (int)Marshal.OffsetOf(typeof(WAVEHDR), "dwBytesRecorded");
 
-        public CaptureSound(Form form) {
-            this.form = form;
-        }
-
         /// <summary>
-        /// Opens the default input device, hands it the buffers and starts it. When the device
-        /// can't be opened the user is told, and Read gives silence.
+        /// Opens the default input device. It is made on the form's thread before its message
+        /// loop runs, so a device that can't be opened is told there, in a message box owned by
+        /// the form, as the port is; Read then gives silence.
         /// </summary>
-        public void Start() {
+        public CaptureSound(Form form) {
             WAVEFORMATEX format = new WAVEFORMATEX();
             format.wFormatTag = WAVE_FORMAT_PCM;
             format.nChannels = 2;
@@ -80,8 +76,14 @@ namespace watch_player {
             if (waveInOpen(out device, WAVE_MAPPER, ref format, IntPtr.Zero, IntPtr.Zero, CALLBACK_NULL) != 0) {
                 device = IntPtr.Zero;
                 MessageBox.Show(form, "Не могу открыть линейный вход");
-                return;
             }
+        }
+
+        /// <summary>
+        /// Hands the opened device its buffers and starts it.
+        /// </summary>
+        public void Start() {
+            if (device == IntPtr.Zero) return;
             for (int i = 0; i < BufferCount; i++) {
                 WAVEHDR header = new WAVEHDR();
                 header.lpData = Marshal.AllocHGlobal(BufferBytes);

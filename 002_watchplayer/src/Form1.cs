@@ -439,14 +439,13 @@ namespace watch_player
             // FindWindow returns IntPtr.Zero when no window has that class name.
             if (hwnd != IntPtr.Zero)
             {
-                // The title is cut by removing 3 leading characters, then 8 characters that end
-                // one before the last. A 20-character title becomes 17 characters, and positions
-                // 8–15 are removed, so the final character is kept. The window text has to be at
-                // least 12 characters long for both Remove calls to stay in range.
+                // The title is cut by removing the 3 leading characters of the track number
+                // ("1. ") and the 9 trailing characters of " - Winamp". The window text has to be
+                // at least 12 characters long for both Remove calls to stay in range.
                 APIControl.GetWindowText(hwnd, s2, 255);
                 s2=s2.Remove(0, 3);
                 len = s2.Length - 9;
-                s2 = s2.Remove(len, 8);
+                s2 = s2.Remove(len, 9);
 
                 return s2.ToString();
             }

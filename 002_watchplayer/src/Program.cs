@@ -5,7 +5,13 @@ namespace watch_player {
     static class Program {
         [STAThread]
         static void Main() {
-            Application.Run(new Form1());
+            Form1 form = new Form1();
+            // Form1's OnLoad hides it, but Mono shows the main form after OnLoad: hide it once the
+            // message loop runs (where OnLoad has hidden it already, this changes nothing).
+            EventHandler hide = null;
+            hide = delegate { Application.Idle -= hide; form.Hide(); };
+            Application.Idle += hide;
+            Application.Run(form);
         }
     }
 }
