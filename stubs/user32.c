@@ -108,38 +108,49 @@ int GetWindowText(intptr_t hwnd, char *text, int max)
     return (int)len;
 }
 
-/* The X connection of Mono's Windows Forms (XplatUIX11.DisplayHandle), read through the
- * embedding API that the mono executable exports; NULL when not under Mono. */
-static Display *forms_display(void)
+/* Mono's Windows Forms keeps the pointer grab of a pressed button on its own X connection,
+ * with the window that holds it in XplatUIX11.Grab. ReleaseCapture lets it go as Mono itself
+ * does, through XplatUI.UngrabWindow(that window): ungrab, forget the grab, send the window
+ * WM_CAPTURECHANGED. Mono's embedding API, exported by the mono executable, reaches both.
+ * Returns 0 when not under Mono. */
+static int forms_release_capture(void)
 {
     void *(*image_loaded)(const char *) = dlsym(RTLD_DEFAULT, "mono_image_loaded");
     void *(*class_from_name)(void *, const char *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_from_name");
     void *(*field_from_name)(void *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_get_field_from_name");
+    uint32_t (*field_offset)(void *) = dlsym(RTLD_DEFAULT, "mono_field_get_offset");
     void *(*domain_get)(void) = dlsym(RTLD_DEFAULT, "mono_domain_get");
     void *(*class_vtable)(void *, void *) = dlsym(RTLD_DEFAULT, "mono_class_vtable");
     void (*static_get_value)(void *, void *, void *) = dlsym(RTLD_DEFAULT, "mono_field_static_get_value");
-    if (!image_loaded || !class_from_name || !field_from_name || !domain_get || !class_vtable || !static_get_value)
-        return NULL;
+    void *(*method_from_name)(void *, const char *, int) = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+    void *(*runtime_invoke)(void *, void *, void **, void **) = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
+    if (!image_loaded || !class_from_name || !field_from_name || !field_offset || !domain_get ||
+        !class_vtable || !static_get_value || !method_from_name || !runtime_invoke)
+        return 0;
     void *image = image_loaded("System.Windows.Forms");
-    void *klass = image ? class_from_name(image, "System.Windows.Forms", "XplatUIX11") : NULL;
-    void *field = klass ? field_from_name(klass, "DisplayHandle") : NULL;
-    void *vtable = field ? class_vtable(domain_get(), klass) : NULL;
-    Display *display = NULL;
-    if (vtable) static_get_value(vtable, field, &display);
-    return display;
+    if (!image) return 0;
+    void *x11 = class_from_name(image, "System.Windows.Forms", "XplatUIX11");
+    void *grab_struct = class_from_name(image, "System.Windows.Forms", "GrabStruct");
+    void *xplatui = class_from_name(image, "System.Windows.Forms", "XplatUI");
+    if (!x11 || !grab_struct || !xplatui) return 0;
+    void *grab = field_from_name(x11, "Grab");
+    void *grab_hwnd = field_from_name(grab_struct, "Hwnd");
+    void *ungrab = method_from_name(xplatui, "UngrabWindow", 1);
+    void *vtable = grab ? class_vtable(domain_get(), x11) : NULL;
+    if (!grab_hwnd || !ungrab || !vtable) return 0;
+    /* A field's offset counts the object header (two pointers) that a bare struct lacks. */
+    unsigned char value[64];
+    static_get_value(vtable, grab, value);
+    intptr_t hwnd;
+    memcpy(&hwnd, value + field_offset(grab_hwnd) - 2 * sizeof(void *), sizeof hwnd);
+    void *args[1] = { &hwnd };
+    runtime_invoke(ungrab, NULL, args, NULL);
+    return 1;
 }
 
-/* A pointer grab belongs to the connection that made it: the program's own (Mono grabs the
- * pointer for the control under a pressed button) is released on that connection. It is called
- * on the UI thread, the thread that uses that connection. */
 int ReleaseCapture(void)
 {
-    Display *forms = forms_display();
-    if (forms) {
-        XUngrabPointer(forms, CurrentTime);
-        XFlush(forms);
-        return 1;
-    }
+    if (forms_release_capture()) return 1;
     Display *d = open_display();
     if (!d) return 0;
     XUngrabPointer(d, CurrentTime);
