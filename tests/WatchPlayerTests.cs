@@ -191,6 +191,11 @@ namespace Tests
             x.SetMinMax(0, 100);
             x.AutoGrid();
             Assert.Equal(Enumerable.Range(0, 10).Select(i => i * 10.0), x.AutoGridLines.Select(l => l.GridLine));
+
+            // A lower end between two steps: the first line is the next step inside the axis.
+            x.SetMinMax(7.5, 100);
+            x.AutoGrid();
+            Assert.Equal(10, x.AutoGridLines[0].GridLine);
         }
 
         [Fact]
@@ -202,6 +207,32 @@ namespace Tests
             Assert.True(x.IsMask(-7));
             Assert.False(x.IsMask(31));
             Assert.False(x.IsMask(6));
+
+            // An empty last entry matches nothing.
+            x.MaskRang = "5,";
+            Assert.True(x.IsMask(5));
+            Assert.False(x.IsMask(0));
+            x.MaskRang = "20--";
+            Assert.True(x.IsMask(20));
+            Assert.False(x.IsMask(25));
+        }
+
+        [Fact]
+        public void Label_keeps_the_digits_after_the_comma_and_drops_trailing_zeros()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            try
+            {
+                var x = new CDataX();
+                Assert.Equal("1,05", x.MakeLabel(1.05));
+                Assert.Equal("0,05", x.MakeLabel(0.05));
+                Assert.Equal("20", x.MakeLabel(20));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -42,10 +42,13 @@ namespace watch_player
             gd.GridLines.CopyTo(this.GridLines, 0);
             this.AutoGridLines = new CGridLine[gd.AutoGridLines.Length];
             gd.AutoGridLines.CopyTo(this.AutoGridLines, 0);
+            this.Notches = new double[gd.Notches.Length];
+            gd.Notches.CopyTo(this.Notches, 0);
             this.m_size = gd.m_size;
             this.m_Indent = gd.m_Indent;
             this.m_Power = gd.m_Power;
             this.MaskRang = gd.MaskRang;
+            this.m_Align = gd.m_Align;
         }
         ~CGraphData() { }
         public void SetMinMax(double Min, double Max)
@@ -158,9 +161,9 @@ namespace watch_player
                 max_asis_step = 0.5;
             double gscale_step;
             this.gScale(max_asis_step, out gscale_step);
-            // The cast to int truncates toward zero, so the first line sits on a multiple of the
-            // step at or just past the lower end.
-            double start_grid = (int)(Math.Min(GetMin(), GetMax()) / gscale_step) * gscale_step;
+            // Rounding up puts the first line on a multiple of the step at or just past the lower
+            // end.
+            double start_grid = Math.Ceiling(Math.Min(GetMin(), GetMax()) / gscale_step) * gscale_step;
             for (double i = start_grid; i < Math.Max(GetMin(), GetMax()); i +=
                 gscale_step * Zones[GetInterval(i + (gscale_step / 2))].y)
                 AddAutoGridLine(i, IsMask(i));
@@ -186,10 +189,11 @@ namespace watch_player
         }
         /// <summary>
         /// This parses digits with '.' only, independent of culture. Parsing stops at the first
-        /// other character. The string must not be empty, because str[0] is read first.
+        /// other character. An empty string gives NaN, which matches no mask value or range.
         /// </summary>
         public double StrParsetoDouble(string str)
         {
+            if (str.Length == 0) return double.NaN;
             double x = 0.0;
             int z = 1; int first_sym = 0;
             bool valid = true; bool findpoint = false;
@@ -299,12 +303,10 @@ namespace watch_player
         public void SetMask(string Mask)
         {
             MaskRang = Mask;
-            // This only sets flags. Lines already marked stay masked even if the new mask no
-            // longer covers them.
+            // Every line's flag follows the new mask, so lines it no longer covers are shown again.
             for (int i = 0; i != AutoGridLines.Length; i++)
             {
-                if (IsMask(AutoGridLines[i].GridLine))
-                    AutoGridLines[i].Mask = true;
+                AutoGridLines[i].Mask = IsMask(AutoGridLines[i].GridLine);
             }
         }
         public void gScale(double span, out double step)
@@ -333,7 +335,7 @@ namespace watch_player
         }
         public string MakeLabel(double v)
         {
-            double e = (m_Power < 0) ? 1 / Math.Pow(10.0, 0) : Math.Pow(10.0, 0);
+            double e = (m_Power < 0) ? 1 / Math.Pow(10.0, -m_Power) : Math.Pow(10.0, m_Power);
             v = v / e;
             StringBuilder str = new StringBuilder(v.ToString());
             str = new StringBuilder(str.ToString().TrimStart(null));
@@ -341,9 +343,9 @@ namespace watch_player
             // the text is returned unchanged.
             if (str.ToString().IndexOf(',') > 0)
             {
-                // The text is cut at the first '0' after the comma. If that zero follows the comma
-                // directly, the comma is dropped as well.
-                int last_num = str.ToString().IndexOf('0', str.ToString().IndexOf(','));
+                // The text is cut before the trailing zeros. If they follow the comma directly,
+                // the comma is dropped as well.
+                int last_num = str.ToString().TrimEnd('0').Length;
                 if (last_num - 1 == str.ToString().IndexOf(","))
                     last_num--;
                 if (last_num > -1)
@@ -418,6 +420,8 @@ namespace watch_player
             Array.Resize(ref GridLines, 0);
             Array.Clear(this.AutoGridLines, 0, AutoGridLines.Length);
             Array.Resize(ref AutoGridLines, 0);
+            Array.Clear(this.Notches, 0, Notches.Length);
+            Array.Resize(ref Notches, 0);
             this.Axis = 0;
             this.MaskRang = "";
             this.m_Power = 0;

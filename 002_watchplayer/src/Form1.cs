@@ -524,6 +524,9 @@ namespace watch_player
 
             while (f_watch)
             {
+                // The frame is composed under its lock, so the serial thread never copies a
+                // half-drawn one.
+                Monitor.Enter(VRAMdate2);
                 if (Regim == 2) //--------Отображение аналоговых часов----------------
                 {
                     
@@ -843,6 +846,7 @@ namespace watch_player
                     }
                     
                 }
+                Monitor.Exit(VRAMdate2);
                 
                 //fast Draw Graph
                 m_GraphFFT.ClearGraph();
@@ -874,6 +878,7 @@ namespace watch_player
                         COM1.Write(VRAM, 0, 4);
                         countVRAM = 0;
 
+                        lock (VRAMdate2)
                         for (int j = 0; j < 120; j++)
                         {
                             VRAMdate[countVRAM] = (byte)((VRAMdate2[j] >> 8) & 0xff);
@@ -897,7 +902,8 @@ namespace watch_player
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Clearing f_watch lets all three loops end on their next check. Abort stops any
-            // thread that is still waiting.
+            // thread that is still waiting. The serial thread is waited for, so the port is not
+            // closed under one of its writes.
             f_watch = false;
             if (Watch_thread != null)
             {
@@ -908,6 +914,12 @@ namespace watch_player
             { 
                 Window_thread.Abort();
                 Window_thread = null;
+            }
+
+            if (ComThreadFunc != null)
+            {
+                ComThreadFunc.Join();
+                ComThreadFunc = null;
             }
 
             try
