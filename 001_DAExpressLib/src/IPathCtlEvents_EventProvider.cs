@@ -1,5 +1,8 @@
 namespace DAExpressLib
 {
+	using System;
+	using System.Runtime.InteropServices;
+
 	/// <summary>
 	/// Joins the add_ and remove_ methods of IPathCtlEvents_EventProvider to the events of IPathCtlEvents_Event.
 	/// </summary>
@@ -39,6 +42,33 @@ namespace DAExpressLib
 		{
 			add { add_onmarker(value); }
 			remove { remove_onmarker(value); }
+		}
+
+		/// <summary>
+		/// Dispose runs this through Finalize. Every sink still advised is unadvised and the
+		/// connection point released, as after the last remove; no error gets out of a finalizer.
+		/// </summary>
+		~IPathCtlEvents_EventProvider()
+		{
+			lock(this)
+			{
+				try
+				{
+					if ((this.m_ConnectionPoint != null))
+					{
+						foreach (DAExpressLib.IPathCtlEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
+						{
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }

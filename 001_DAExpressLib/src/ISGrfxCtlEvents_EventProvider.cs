@@ -1,5 +1,8 @@
 namespace DAExpressLib
 {
+	using System;
+	using System.Runtime.InteropServices;
+
 	/// <summary>
 	/// Joins the add_ and remove_ methods of ISGrfxCtlEvents_EventProvider to the events of ISGrfxCtlEvents_Event.
 	/// </summary>
@@ -45,6 +48,33 @@ namespace DAExpressLib
 		{
 			add { add_onclick(value); }
 			remove { remove_onclick(value); }
+		}
+
+		/// <summary>
+		/// Dispose runs this through Finalize. Every sink still advised is unadvised and the
+		/// connection point released, as after the last remove; no error gets out of a finalizer.
+		/// </summary>
+		~ISGrfxCtlEvents_EventProvider()
+		{
+			lock(this)
+			{
+				try
+				{
+					if ((this.m_ConnectionPoint != null))
+					{
+						foreach (DAExpressLib.ISGrfxCtlEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
+						{
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }

@@ -285,6 +285,27 @@ namespace DAExpressLib
 
         public void Dispose()
         {
+            // Every sink still advised is unadvised and the connection point released, as after the
+            // last remove. No error gets out, as from a finalizer.
+            lock(this)
+            {
+                try
+                {
+                    if ((this.m_ConnectionPoint != null))
+                    {
+                        foreach (DAExpressLib.ISpriteCtlEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
+                        {
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
         }
     }
 }
