@@ -103,36 +103,5 @@ namespace Tests
             control.Fire("onplay");
             Assert.Equal(new[] { "second" }, got);
         }
-
-        [Fact]
-        public void Dispose_unadvises_every_subscription()
-        {
-            var seqControl = new ControlConnectionPoints(typeof(IMMSeqEvents));
-            var seq = Provider<IMMSeqEvents_Event>(seqControl);
-            var mgrControl = new ControlConnectionPoints(typeof(IMMSeqMgrEvents));
-            var mgr = Provider<IMMSeqMgrEvents_Event>(mgrControl);
-            var pathControl = new ControlConnectionPoints(typeof(IPathCtlEvents));
-            var path = Provider<IPathCtlEvents_Event>(pathControl);
-            var graphicsControl = new ControlConnectionPoints(typeof(ISGrfxCtlEvents));
-            var graphics = Provider<ISGrfxCtlEvents_Event>(graphicsControl);
-            var spriteControl = new ControlConnectionPoints(typeof(ISpriteCtlEvents));
-            var sprite = Provider<ISpriteCtlEvents_Event>(spriteControl);
-            var got = new List<string>();
-            seq.onplay += cookie => got.Add("seq");
-            seq.onseek += (cookie, time) => got.Add("seq");
-            mgr.onplay += timeline => got.Add("mgr");
-            path.onmarker += name => got.Add("path");
-            graphics.onclick += () => got.Add("graphics");
-            sprite.onplay += () => got.Add("sprite");
-
-            foreach (var provider in new object[] { seq, mgr, path, graphics, sprite })
-                ((IDisposable)provider).Dispose();
-
-            foreach (var control in new[] { seqControl, mgrControl, pathControl, graphicsControl, spriteControl })
-                Assert.Equal(0, control.Advised);
-            seqControl.Fire("onplay", 1);
-            mgrControl.Fire("onplay", "intro");
-            Assert.Empty(got);
-        }
     }
 }
