@@ -1,38 +1,9 @@
 namespace DAExpressLib
 {
 	using System.Runtime.InteropServices;
-	using System;
-	
-	[Guid("753E5420-D7B8-11D0-89D5-00A0C90833E6")]
-	public enum CoordSystemConstant
-	{
-		LeftHanded = 0,
-		RightHanded = 1,
-	}
-}
-
-namespace DAExpressLib
-{
-	using System.Runtime.InteropServices;
-	using System;
-	
-	[Guid("572F8951-D49A-11D0-89D3-00A0C90833E6")]
-	public enum DirectionConstant
-	{
-		/// <summary>
-		/// Values are fixed by the type library. Declaration order does not matter.
-		/// </summary>
-		Backward = 1,
-		Forward = 0,
-	}
-}
-
-namespace DAExpressLib
-{
-	using System.Runtime.InteropServices;
 	using System.Runtime.CompilerServices;
 	using System;
-	
+
 	/// <summary>
 	/// The GUID and DispIds must match the control's type library, because calls are bound by these
 	/// values.
