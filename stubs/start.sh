@@ -6,10 +6,10 @@
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 root=$(dirname "$here")
-exe="$root/002_watchplayer/bin/Debug/net48/watchplayer.exe"
+exe="$root/watch_player/bin/Debug/net48/watchplayer.exe"
 
 make -s -C "$here"
-[ -f "$exe" ] || dotnet build -v q "$root/002_watchplayer/watchplayer.csproj"
+[ -f "$exe" ] || dotnet build -v q "$root/watch_player/watchplayer.csproj"
 
 mkdir -p "$root/run"
 cd "$root/run"
