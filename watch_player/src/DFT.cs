@@ -28,26 +28,26 @@ namespace watch_player {
             // Each band correlates N samples at period n, e.g. band 3 takes 512 samples at period
             // 128. The divisor shrinks with N so short windows get a larger gain. dIn needs at
             // least 1024 samples.
-            dOut[0] = doOneDFT(dIn, (int)(1024 / 1), (int)(1024 / 1)) * 1 * mnojj / 80 / 16;
-            dOut[1] = doOneDFT(dIn, (int)(1024 / 1), (int)(1024 / 2)) * 1 * mnojj / 80 / 16;
-            dOut[2] = doOneDFT(dIn, (int)(1024 / 1), (int)(1024 / 4)) * 1 * mnojj / 80 / 16;
-            dOut[3] = doOneDFT(dIn, (int)(1024 / 2), (int)(1024 / 8)) * 1 * mnojj / 40 / 16;
-            dOut[4] = doOneDFT(dIn, (int)(1024 / 4), (int)(1024 / 16)) * 1 * mnojj / 20 / 16;
-            dOut[5] = doOneDFT(dIn, (int)(1024 / 8), (int)(1024 / 32)) * 1 * mnojj / 10 / 16;
+            dOut[0] = doOneDFT(dIn, 1024 / 1, 1024 / 1) * 1 * mnojj / 80 / 16;
+            dOut[1] = doOneDFT(dIn, 1024 / 1, 1024 / 2) * 1 * mnojj / 80 / 16;
+            dOut[2] = doOneDFT(dIn, 1024 / 1, 1024 / 4) * 1 * mnojj / 80 / 16;
+            dOut[3] = doOneDFT(dIn, 1024 / 2, 1024 / 8) * 1 * mnojj / 40 / 16;
+            dOut[4] = doOneDFT(dIn, 1024 / 4, 1024 / 16) * 1 * mnojj / 20 / 16;
+            dOut[5] = doOneDFT(dIn, 1024 / 8, 1024 / 32) * 1 * mnojj / 10 / 16;
             // Integer division sets the period, e.g. 1024 / 46 = 22 and 1024 / 341 = 3.
-            dOut[6] = doOneDFT(dIn, (int)(1024 / 16), (int)(1024 / 46)) * 1 * mnojj / 5 / 16;
-            dOut[7] = doOneDFT(dIn, (int)(1024 / 16), (int)(1024 / 64)) * 1 * mnojj / 5 / 16;
-            dOut[8] = doOneDFT(dIn, (int)(1024 / 21), (int)(1024 / 85)) * 1 * mnojj / 5 / 16;
-            dOut[9] = doOneDFT(dIn, (int)(1024 / 32), (int)(1024 / 128)) * 1 * mnojj / 2.5 / 16;
-            dOut[10] = doOneDFT(dIn, (int)(1024 / 42), (int)(1024 / 170)) * 1 * mnojj / 2.5 / 16;
-            dOut[11] = doOneDFT(dIn, (int)(1024 / 64), (int)(1024 / 256)) * 1 * mnojj / 1.25 / 16;
+            dOut[6] = doOneDFT(dIn, 1024 / 16, 1024 / 46) * 1 * mnojj / 5 / 16;
+            dOut[7] = doOneDFT(dIn, 1024 / 16, 1024 / 64) * 1 * mnojj / 5 / 16;
+            dOut[8] = doOneDFT(dIn, 1024 / 21, 1024 / 85) * 1 * mnojj / 5 / 16;
+            dOut[9] = doOneDFT(dIn, 1024 / 32, 1024 / 128) * 1 * mnojj / 2.5 / 16;
+            dOut[10] = doOneDFT(dIn, 1024 / 42, 1024 / 170) * 1 * mnojj / 2.5 / 16;
+            dOut[11] = doOneDFT(dIn, 1024 / 64, 1024 / 256) * 1 * mnojj / 1.25 / 16;
             // dOut[13] is never assigned, so it always stays 0.
-            dOut[12] = doOneDFT(dIn, (int)(1024 / 128), (int)(1024 / 341)) * 1 * mnojj / 0.625 / 16;
+            dOut[12] = doOneDFT(dIn, 1024 / 128, 1024 / 341) * 1 * mnojj / 0.625 / 16;
 
             return dOut;
         }
         private static double doOneDFT(Int16[] dIn, double N, double n) {
-            double tmp, sum_re, sum_im, re, im;
+            double tmp, sum_re, sum_im;
             double abs = 0; double avg = 0;
             Int32 Nsht = 0;
             

@@ -7,7 +7,7 @@ namespace watch_player
     {
         public static double[] doFFT(Int16[] dIn, Int32 nn)
         {
-            Int32 i, j, n, m, mmax, istep, isign;
+            Int32 i, j, n, m, mmax, istep;
             double wtemp, wr, wpr, wpi, wi, theta;
             double tempr, tempi;
             

@@ -193,8 +193,6 @@ namespace watch_player
             ComThreadFunc = new Thread(new ThreadStart(ComFunc));
             ComThreadFunc.Start();
             }
-            //---------Загрузка шрифта для текстового режима
-            Font f=new Font("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Bold);
             //---------Создаем поток вывода текста---------
             VideoTextThreadFunc = new Thread(new ThreadStart(VideoTextFunc));
             VideoTextThreadFunc.Start();
@@ -391,7 +389,7 @@ namespace watch_player
         //-------------------------------
         public Boolean OpenComPort(string com_port)
         {
-            Boolean tmp=true;
+            Boolean opened=true;
             f_com = false;
 
             // The port is 19200 baud, 8 data bits, no parity, one stop bit. Reads and writes time
@@ -411,17 +409,17 @@ namespace watch_player
             {
                 // If the open fails, f_com stays false and COM_port keeps its previous value. The
                 // display thread is then never started in the constructor.
-                tmp = false;
+                opened = false;
                 MessageBox.Show("Не могу открыть порт");
             }
 
-            if (tmp)
+            if (opened)
             {
                 COM_port = com_port;
                 f_com = true;
             }
 
-            return tmp;
+            return opened;
         }
         //-----------------------------------------
         //        Текст Winamp
@@ -432,8 +430,7 @@ namespace watch_player
             // перед каждым обращением
             hwnd = APIControl.FindWindow("Winamp v1.x", null);
             int len;
-            StringBuilder s2 = null;
-            s2 = new System.Text.StringBuilder(255);
+            StringBuilder title = new StringBuilder(255);
             
             
             // FindWindow returns IntPtr.Zero when no window has that class name.
@@ -442,12 +439,12 @@ namespace watch_player
                 // The title is cut by removing the 3 leading characters of the track number
                 // ("1. ") and the 9 trailing characters of " - Winamp". The window text has to be
                 // at least 12 characters long for both Remove calls to stay in range.
-                APIControl.GetWindowText(hwnd, s2, 255);
-                s2=s2.Remove(0, 3);
-                len = s2.Length - 9;
-                s2 = s2.Remove(len, 9);
+                APIControl.GetWindowText(hwnd, title, 255);
+                title=title.Remove(0, 3);
+                len = title.Length - 9;
+                title = title.Remove(len, 9);
 
-                return s2.ToString();
+                return title.ToString();
             }
             else
             {
@@ -461,7 +458,7 @@ namespace watch_player
                 Nast_Watch.WriteNastr(Nastroiki_Watch);
 
 
-                return s2.ToString();
+                return title.ToString();
             }
         }
  
@@ -510,15 +507,15 @@ namespace watch_player
             int n_level;
             int[] i_row_pos=new int[14];
             int[] row_level=new int[14];
-            int[] row_level3=new int[14];
-            bool[] bbb=new bool[14];
-            bool[] bbb2 = new bool[14];
+            int[] fall_pause_lf=new int[14];
+            bool[] f_found_lf=new bool[14];
+            bool[] f_peak_lf = new bool[14];
 
             int[] i_row_pos2 = new int[14];
             int[] row_level2 = new int[14];
-            int[] row_level4 = new int[14];
-            bool[] bbb3 = new bool[14];
-            bool[] bbb4 = new bool[14];
+            int[] fall_pause_rt = new int[14];
+            bool[] f_found_rt = new bool[14];
+            bool[] f_peak_rt = new bool[14];
 
             int hpos2;
 
@@ -575,19 +572,19 @@ namespace watch_player
 
                         for (i = 0; i < 14; i++)
                         {
-                            bbb[i] = false;
-                            if (bbb2[i] == true)
+                            f_found_lf[i] = false;
+                            if (f_peak_lf[i] == true)
                             {
 
-                                if (row_level3[i] == 0)
+                                if (fall_pause_lf[i] == 0)
                                 {
-                                    row_level3[i] = 1;
+                                    fall_pause_lf[i] = 1;
 
                                     if (i_row_pos[i] < 29)
                                         i_row_pos[i]++;
                                 }
                                 else
-                                    row_level3[i]--;
+                                    fall_pause_lf[i]--;
                             }
 
                         }
@@ -611,17 +608,17 @@ namespace watch_player
                                 if (ddft_lf[a1] > i_size)
                                 {
                                    VRAMdate2[i]=VRAMdate2[i]|a0;//заполняем в текущем кадре столбцы  на всю высоту  в сегмента левых частот черным цветом
-                                // bbb marks the first lit column found for a band in this frame.
-                                // The held peak is raised only when that column is higher (a
-                                // smaller index) than the stored one.
-                                if (bbb[a1] == false)
+                                // f_found_lf marks the first lit column found for a band in
+                                // this frame. The held peak is raised only when that column is
+                                // higher (a smaller index) than the stored one.
+                                if (f_found_lf[a1] == false)
                                 {
                                   if (i < i_row_pos[a1])
                                   {
                                       i_row_pos[a1] = i;
                                       row_level[a1] = a0;
                                   }
-                                  bbb[a1] = true;
+                                  f_found_lf[a1] = true;
                                 }
                                 }
                                  i_size -= 667;
@@ -642,11 +639,11 @@ namespace watch_player
                                      // column. Setting i to 30 ends the scan early.
                                      if (ddft_lf[a1] > i_size)
                                      {
-                                         if (bbb2[a1] == false)
+                                         if (f_peak_lf[a1] == false)
                                          {
                                              i_row_pos[a1] = i;
                                              row_level[a1] = a0;
-                                             bbb2[a1] = true;
+                                             f_peak_lf[a1] = true;
                                              i = 30;
                                          }
 
@@ -664,19 +661,19 @@ namespace watch_player
                    
                          for (i = 0; i < 14; i++)
                          {
-                             bbb3[i] = false;
-                             if (bbb4[i] == true)
+                             f_found_rt[i] = false;
+                             if (f_peak_rt[i] == true)
                              {
 
-                                 if (row_level4[i] == 0)
+                                 if (fall_pause_rt[i] == 0)
                                  {
-                                     row_level4[i] = 1;
+                                     fall_pause_rt[i] = 1;
 
                                      if (i_row_pos2[i] > 89)
                                          i_row_pos2[i]--;
                                  }
                                  else
-                                     row_level4[i]--;
+                                     fall_pause_rt[i]--;
                              }
 
                          }
@@ -698,7 +695,7 @@ namespace watch_player
                                       {
                                        VRAMdate2[i] = VRAMdate2[i]|a0; //закрашиваем столбцы правых частот
                                    
-                                      if (bbb3[a1] == false)
+                                      if (f_found_rt[a1] == false)
                                          {
                                       
                                           if (i > i_row_pos2[a1])
@@ -706,7 +703,7 @@ namespace watch_player
                                                   i_row_pos2[a1] = i;
                                                   row_level2[a1] = a0;                  
                                              }
-                                          bbb3[a1] = true;
+                                          f_found_rt[a1] = true;
                                          }
                                       }
                                     i_size -= 667;
@@ -728,11 +725,11 @@ namespace watch_player
 
                                 if (ddft_rt[a1] > i_size)
                                 {
-                                    if (bbb4[a1] == false)
+                                    if (f_peak_rt[a1] == false)
                                     {
                                         i_row_pos2[a1] = i;
                                         row_level2[a1] = a0;
-                                        bbb4[a1] = true;
+                                        f_peak_rt[a1] = true;
                                         // Setting i to 30 ends this downward loop, because the
                                         // loop condition i > 89 then fails.
                                         i = 30;
@@ -790,7 +787,7 @@ namespace watch_player
                     }
 
                     // Dot mode: each band lights only the highest column its level reaches, with
-                    // no hold and no decay. i_row_pos and bbb2 are still updated, so the hold
+                    // no hold and no decay. i_row_pos and f_peak_lf are still updated, so the hold
                     // state is current when mode 0 is selected.
                     if (RegimAnaliz == 2)//3-ий режим анализа---------------
                     {
@@ -808,7 +805,7 @@ namespace watch_player
                                 {
                                     i_row_pos[a1] = i;
                                     row_level[a1] = a0;
-                                    bbb2[a1] = true;
+                                    f_peak_lf[a1] = true;
                                     VRAMdate2[i] = VRAMdate2[i] | a0;//заполняем в текущем кадре столбцы  на всю высоту  в сегмента левых частот черным цветом
                                     i = 30;      
                                 }
@@ -832,7 +829,7 @@ namespace watch_player
                                 {
                                     i_row_pos2[a1] = i;
                                     row_level2[a1] = a0;
-                                    bbb4[a1] = true;
+                                    f_peak_rt[a1] = true;
                                     VRAMdate2[i] = VRAMdate2[i] | a0; //закрашиваем столбцы правых частот
                                     i = 30;
                                 }
@@ -863,7 +860,6 @@ namespace watch_player
         //----------------поток обмена с монитор с----------
         private void ComFunc()
         {
-            int ua, ub;
             while (f_watch)
             {
                 if (f_com)

@@ -31,10 +31,9 @@ namespace watch_player {
                 UpdateTextThread d = new UpdateTextThread(UpdateText);
                 Label1Thread.Invoke(d, new object[] { hwnd });
             } else {
-                System.Text.StringBuilder sb = null;
                 // Capacity and the count passed to GetWindowText match at 255, so longer window
                 // titles are cut short.
-                sb = new System.Text.StringBuilder(255);
+                System.Text.StringBuilder sb = new System.Text.StringBuilder(255);
                 APIControl.GetWindowText(hwnd, sb, 255);
                 Label1Thread.Text = sb.ToString();
             }

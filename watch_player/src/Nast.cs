@@ -8,12 +8,11 @@ namespace watch_player {
     /// </summary>
     public class Nast {
 
-        public void WriteNastr(Nastroiki Nastroiki1) {
-            Nastroiki data = Nastroiki1;
+        public void WriteNastr(Nastroiki data) {
             // FileMode.Create truncates any existing file before writing.
             using (Stream s = new FileStream("WatchNastr.xml", FileMode.Create)) {
-                XmlSerializer stud = new XmlSerializer(typeof(Nastroiki));
-                stud.Serialize(s, data);
+                XmlSerializer serializer = new XmlSerializer(typeof(Nastroiki));
+                serializer.Serialize(s, data);
             }
         }
         public Nastroiki ReadNastr() {
@@ -23,9 +22,9 @@ namespace watch_player {
             data = default(Nastroiki);
             if (File.Exists("WatchNastr.xml")) {
                 using (Stream s = new FileStream("WatchNastr.xml", FileMode.Open)) {
-                    XmlSerializer stud = new XmlSerializer(typeof(Nastroiki));
+                    XmlSerializer serializer = new XmlSerializer(typeof(Nastroiki));
                     try {
-                        data = (Nastroiki)stud.Deserialize(s);
+                        data = (Nastroiki)serializer.Deserialize(s);
                     } catch {
                         data.Regim = 2;
                         data.RegimAnaliz = 0;
